@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows;
-using DrasaRia.MainMenu;
 using DrasaRia.Common;
 using DrasaRia.TData;
 using w = System.Windows.Forms;
