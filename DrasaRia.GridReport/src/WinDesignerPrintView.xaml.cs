@@ -62,7 +62,7 @@ namespace DrasaRia.GridReport
             }
         }
 
-        private void BtnbtnReduction_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void BtnRestore_Click(object sender, System.Windows.RoutedEventArgs e)
         {
 
             if (File.Exists(PrintReportPath + "ItemPrints-商品标签1New.grf"))

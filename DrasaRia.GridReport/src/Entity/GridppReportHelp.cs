@@ -104,7 +104,7 @@ namespace DrasaRia.GridReport.Entity
         //通过接口读取数据到报表的结构
         private struct MatchFieldPairType
         {
-            public IGRField grField;            //报表的 Field 对文
+            public IGRField grField;            //报表的 Field 对象
             public int MatchColumnIndex;        //DataReader 中字段的索引值
         };
 

@@ -80,8 +80,8 @@ namespace DrasaRia.GridReport.Entity
         {
             if (itemMaster == null) { return; }
             DataTable dt = new DataTable("tableName");
-            Type sortbjModelType = itemMaster.FirstOrDefault().GetType();
-            PropertyInfo[] modelProperties = sortbjModelType.GetProperties();
+            Type modelType = itemMaster.FirstOrDefault().GetType();
+            PropertyInfo[] modelProperties = modelType.GetProperties();
             foreach (PropertyInfo p in modelProperties)
             {
                 dt.Columns.Add(p.Name);
