@@ -33,9 +33,7 @@ namespace DrasaRia.GridReport
         {
             if (!File.Exists(PrintReportPath + "ItemPrints-商品标签1New.grf"))
             {
-                string x = PrintReportPath + "ItemPrints-商品标签1.grf";
-                string xnew = PrintReportPath + "ItemPrints-商品标签1New.grf";
-                File.Copy(x, xnew);
+                File.Copy(PrintReportPath + "ItemPrints-商品标签1.grf", PrintReportPath + "ItemPrints-商品标签1New.grf");
             }
 
             Report.LoadFromFile(PrintReportPath + "ItemPrints-商品标签1New.grf");
@@ -67,16 +65,13 @@ namespace DrasaRia.GridReport
 
             if (File.Exists(PrintReportPath + "ItemPrints-商品标签1New.grf"))
             {
-                string xnew = PrintReportPath + "ItemPrints-商品标签1New.grf";
-                File.Delete(xnew);
-                string x = PrintReportPath + "ItemPrints-商品标签1.grf";
-                File.Copy(x,xnew);               
+                string newTemplateFile = PrintReportPath + "ItemPrints-商品标签1New.grf";
+                File.Delete(newTemplateFile);
+                File.Copy(PrintReportPath + "ItemPrints-商品标签1.grf", newTemplateFile);
             }
             else
             {
-                string x = PrintReportPath + "ItemPrints-商品标签1.grf";
-                string xnew = PrintReportPath + "ItemPrints-商品标签1New.grf";
-                File.Copy(x, xnew);
+                File.Copy(PrintReportPath + "ItemPrints-商品标签1.grf", PrintReportPath + "ItemPrints-商品标签1New.grf");
             }
 
             Report.LoadFromFile(PrintReportPath + "ItemPrints-商品标签1New.grf");

@@ -186,9 +186,7 @@ namespace DrasaRia.GridReport.Entity
                 {
                     if (File.Exists(PrintReportPath + FileName + ".grf"))
                     {
-                        string x = PrintReportPath + FileName + ".grf";
-                        string xnew = PrintReportPath + FileName + "New.grf";
-                        File.Copy(x, xnew);
+                        File.Copy(PrintReportPath + FileName + ".grf", PrintReportPath + FileName + "New.grf");
                     }
                 }
             }
